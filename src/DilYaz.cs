@@ -10,7 +10,7 @@ public class DilYaz : MonoBehaviour
     void Start()
     {
         // txDilUst shows the language three ahead and txDilAlt the next one. For example, secDil
-        // 10 on txDilUst gives 13, which becomes 2.
+        // 10 on txDilUst gives 13, which becomes 1.
         int dilNo = Genel.secDil;
         if (gameObject.name == "txDilUst")
         {
@@ -24,7 +24,7 @@ public class DilYaz : MonoBehaviour
 
         if (dilNo > 11)
         {
-            dilNo = dilNo - 11;
+            dilNo = dilNo - 12;
         }
         if (gameObject.activeSelf)
         {

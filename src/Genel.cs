@@ -412,6 +412,17 @@ public class Genel : MonoBehaviour {
 		Dugme();
 	}
 	/***************************************************************************/
+	public void AtisYontemiButon(int yontem) {
+		Dugme();
+		Oyun.atis_yontemi = yontem;
+		PlayerPrefs.SetInt("bblmaty", yontem);
+		// A pending game start (state 1, as OyunaBasla leaves it) goes on to the board.
+		if (Oyun.oyun_durumu == 1)
+			SceneManager.LoadScene(1);
+		else
+			SceneManager.LoadScene(0);
+	}
+	/***************************************************************************/
 	public void TitresimButon() {
 		titresimAcikMi = !titresimAcikMi;
 		Kaydet(false);

@@ -70,12 +70,13 @@ public class Hedef : MonoBehaviour
                         // times the level, minus one. For example, level 45 gives 67 to 89.
                         can = (int)(Oyun.seviye + Random.Range(Oyun.seviye / 2, Oyun.seviye));
                         buyukKutuOlustuMu = true;
+                        Oyun.buyukKutuMu = true;
                     }
                 }
                 if (!buyukKutuOlustuMu)
                 {
-                    // Reset only when this block did not roll large. Otherwise buyukKutuMu stays
-                    // as it was; this code never sets it true.
+                    // Reset only when this block did not roll large, so only the block right after a
+                    // large one is kept from rolling large.
                     Oyun.buyukKutuMu = false;
                 }
                 
