@@ -43,7 +43,7 @@ public static class Konsol
         {
             switch (p[0])
             {
-                case "bas": Bas(Bul(p[1]), p[2], p.Skip(3).Select(a => (object)int.Parse(a)).ToArray()); break;
+                case "bas": Bas(Bul(p[1]), p[2], p.Skip(3).Select(a => (object)int.Parse(a)).ToArray()); return;
                 case "dokun": case "surukle": Motor.Fare(Sayi(p[1]), Sayi(p[2]), true); break;
                 case "birak": Motor.Fare(Input.mousePosition.x, Input.mousePosition.y, false); break;
                 case "esc": Motor.Tus(KeyCode.Escape); break;
@@ -63,7 +63,7 @@ public static class Konsol
         }
     }
 
-    /// <summary>What a UI button does: the named public method of a script on the object.</summary>
+    /// <summary>A frame in which a UI button calls the named public method of a script on the object.</summary>
     static void Bas(GameObject go, string metod, object[] arg)
     {
         foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
@@ -71,7 +71,7 @@ public static class Konsol
             MethodInfo m = b.GetType().GetMethod(metod, BindingFlags.Public | BindingFlags.Instance);
             if (m != null)
             {
-                m.Invoke(b, arg.Length == 0 ? null : arg);
+                Motor.Kare(() => m.Invoke(b, arg.Length == 0 ? null : arg));
                 return;
             }
         }

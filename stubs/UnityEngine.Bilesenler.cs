@@ -89,6 +89,7 @@ namespace UnityEngine
         readonly string sinif;
 
         public AndroidJavaObject(string className, params object[] args) => sinif = className;
+        public override string ToString() => sinif;
 
         object Kaydet<T>(string uye, object[] args)
         {

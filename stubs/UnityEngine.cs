@@ -254,10 +254,14 @@ namespace UnityEngine
 
         public static void Kare(int sayi = 1)
         {
-            for (int i = 0; i < sayi; i++) BirKare();
+            for (int i = 0; i < sayi; i++) BirKare(null);
         }
 
-        static void BirKare()
+        /// <summary>A frame in which a UI button is clicked, as the event system does before the
+        /// scripts' Update.</summary>
+        public static void Kare(Action tiklama) => BirKare(tiklama);
+
+        static void BirKare(Action tiklama)
         {
             kareNo++;
             Baslat(Davranislar().ToList());
@@ -265,6 +269,12 @@ namespace UnityEngine
             {
                 Cagir("FixedUpdate");
                 TemaslariVer();
+            }
+            if (tiklama != null)
+            {
+                Baslat(Davranislar().ToList());
+                try { tiklama(); }
+                catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
             }
             Cagir("Update");
             foreach (MonoBehaviour b in Davranislar().ToList())
