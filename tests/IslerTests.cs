@@ -10,7 +10,6 @@ using Xunit;
 public class IslerTests : Oyuncu
 {
     static string Sahne => SceneManager.GetActiveScene().name;
-    static Hedef[] Hedefler => Motor.Nesneler.Select(n => n.GetComponent<Hedef>()).Where(h => h != null).ToArray();
 
     [Fact]
     public void Is01_MenuKaydiGosterir()

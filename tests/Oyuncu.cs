@@ -84,6 +84,8 @@ public abstract class Oyuncu
         K("bas Genel OyunaBasla7", "kare 80");
     }
 
+    protected static Hedef[] Hedefler => Motor.Nesneler.Select(n => n.GetComponent<Hedef>()).Where(h => h != null).ToArray();
+
     protected static GameObject Kutu(int sutun, int satir) =>
         Motor.Nesneler.Single(n => n.GetComponent<Hedef>() != null && n.transform.position == new Vector3(sutun * 156 - 624, satir * 156 - 504, 0));
 
