@@ -32,7 +32,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -137,7 +136,7 @@ namespace UnityEngine
         public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public enum SystemLanguage { Afrikaans, English, French, German, Hungarian, Indonesian, Italian, Portuguese, Spanish, Turkish }
 
@@ -185,7 +184,6 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) => Degerler.TryGetValue(key, out int v) ? v : defaultValue;
         public static void SetInt(string key, int value) => Degerler[key] = value;
-        public static void DeleteAll() => Degerler.Clear();
 
         public static void Save()
         {

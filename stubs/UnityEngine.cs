@@ -77,7 +77,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }
-        public GameObject gameObject => this;
 
         public GameObject(string name = "GameObject")
         {
@@ -264,7 +263,6 @@ namespace UnityEngine
         static void BirKare(Action tiklama)
         {
             kareNo++;
-            Baslat(Davranislar().ToList());
             if (Time.timeScale > 0)
             {
                 Cagir("FixedUpdate");
@@ -272,7 +270,7 @@ namespace UnityEngine
             }
             if (tiklama != null)
             {
-                Baslat(Davranislar().ToList());
+                BaslamamislariBaslat(Davranislar().ToList());
                 try { tiklama(); }
                 catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
             }
@@ -317,7 +315,7 @@ namespace UnityEngine
             Gonder(b, "Awake");
         }
 
-        static void Baslat(List<MonoBehaviour> liste)
+        static void BaslamamislariBaslat(List<MonoBehaviour> liste)
         {
             foreach (MonoBehaviour b in liste)
             {
@@ -331,7 +329,7 @@ namespace UnityEngine
         static void Cagir(string mesaj)
         {
             var liste = Davranislar().ToList();
-            Baslat(liste);
+            BaslamamislariBaslat(liste);
             foreach (MonoBehaviour b in liste)
                 if (b.enabled && !b.yokEdildi && b.gameObject.activeInHierarchy) Gonder(b, mesaj);
         }

@@ -91,7 +91,7 @@ public class IslerTests : Oyuncu
         Oyna7();
         Hedef ilk = Hedefler[0];
         At();
-        K("kare 5", "tasi top(Clone) 200 -520", "kare 150");
+        K("tasi top(Clone) 200 -520", "kare 150");
         Assert.Equal(2, Oyun.seviye);
         Assert.Equal("1", Yazi("txScore"));
         Assert.Equal(1, Genel.rekor7);
@@ -110,7 +110,7 @@ public class IslerTests : Oyuncu
         Oyna7();
         GameObject kutu = Kutu(4, 6);
         At();
-        K("kare 4", "temas top(Clone) #" + kutu.GetInstanceID());
+        K("temas top(Clone) #" + kutu.GetInstanceID());
         Assert.Equal(255, ((Color32)kutu.GetComponent<SpriteRenderer>().color).a);
         K("kare 1");
         Assert.Equal("1", kutu.GetComponent<Hedef>().yazi.text);
@@ -133,9 +133,7 @@ public class IslerTests : Oyuncu
     {
         Tahta(3, 1, (1, 6, 9905), (2, 6, 9906), (3, 6, 9907), (4, 6, 9908), (5, 6, 9909), (6, 6, 9910));
         Oyna7();
-        At();
-        K("kare 4");
-        GameObject top = Bul("top(Clone)");
+        GameObject top = At();
         string t = "temas #" + top.GetInstanceID() + " ";
         int tas = Genel.tas_sayisi;
 
@@ -159,11 +157,9 @@ public class IslerTests : Oyuncu
     [Fact]
     public void Is08_MukemmelAtisOdulu()
     {
-        Tahta(3, 1, Enumerable.Range(1, 6).SelectMany(s => new[] { (s, 6, 101), (s, 5, 101) }).ToArray());
+        Tahta(3, 1, onIkiKutu);
         Oyna7();
-        At();
-        K("kare 4");
-        GameObject top = Bul("top(Clone)");
+        GameObject top = At();
         foreach (Hedef h in Hedefler)
             Motor.Temas(top, h.gameObject);
         K("kare 1");
@@ -214,7 +210,6 @@ public class IslerTests : Oyuncu
 
         K("bas Genel OyunaBasla7", "kare 60");
         At();
-        K("kare 4");
         int tas = Genel.tas_sayisi;
         K("bas Oyun PauseButon", "bas Oyun MenuButon");
         Assert.Equal(("menu", tas - 10), (Sahne, Genel.tas_sayisi));
@@ -229,7 +224,7 @@ public class IslerTests : Oyuncu
     {
         Oyna7();
         At();
-        K("kare 5");
+        K("kare 1");
         Assert.True(Gorunur("goHizBtn"));
         K("bas Oyun HizButon");
         Assert.Equal(1.6f, Time.timeScale);
@@ -360,9 +355,7 @@ public class IslerTests : Oyuncu
         K("bas TopSec TopSecButon");
         Assert.Equal(("menu", 2), (Sahne, PlayerPrefs.GetInt("bblmst")));
         K("bas Genel OyunaBasla7", "kare 60");
-        At();
-        K("kare 4");
-        Assert.Equal("top2", Bul("top(Clone)").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("top2", At().GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]

@@ -117,7 +117,7 @@ public class KurallarTests : Oyuncu
         Tahta(3, 1, (4, 5, 503), (2, 5, 9908), (5, 5, 9907));
         Oyna7();
         At();
-        K("kare 4", "temas top(Clone) yataybonus(Clone)", "kare 150");
+        K("temas top(Clone) yataybonus(Clone)", "kare 150");
         Assert.Equal((503, 9907, -1), (Genel.ekranK7[4, 4], Genel.ekranK7[5, 4], Genel.ekranK7[2, 4]));
         Assert.Equal(503, PlayerPrefs.GetInt("bblm7e4k4"));
     }
@@ -140,11 +140,9 @@ public class KurallarTests : Oyuncu
     [Fact]
     public void Topsc_HizTakilmaKenarDuraklatVeMukemmelEsigi()
     {
-        Tahta(3, 1, Enumerable.Range(1, 6).SelectMany(s => new[] { (s, 6, 101), (s, 5, 101) }).ToArray());
+        Tahta(3, 1, onIkiKutu);
         Oyna7();
-        At();
-        K("kare 4");
-        GameObject top = Bul("top(Clone)");
+        GameObject top = At();
         Rigidbody2D govde = top.GetComponent<Rigidbody2D>();
         string tasi = "tasi #" + top.GetInstanceID() + " ";
         foreach (var (once, sonra, x) in new[] { (new Vector2(300, 400), "(315, 420)", 1), (new Vector2(1800, 2400), "(1710, 2280)", 2), (new Vector2(5, 1450), "(12, 1450)", 3) })

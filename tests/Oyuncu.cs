@@ -75,6 +75,9 @@ public abstract class Oyuncu
             PlayerPrefs.SetInt("bblm7e" + sutun + "k" + satir, deger);
     }
 
+    /// <summary>Twelve blocks of one hit: as many as a perfect 7x7 shot clears.</summary>
+    protected static readonly (int, int, int)[] onIkiKutu = Enumerable.Range(1, 6).SelectMany(s => new[] { (s, 6, 101), (s, 5, 101) }).ToArray();
+
     /// <summary>Opens the menu after install, with the shooting method chosen, and starts 7x7.</summary>
     protected static void Oyna7(int atisYontemi = 0)
     {
@@ -89,8 +92,13 @@ public abstract class Oyuncu
     protected static GameObject Kutu(int sutun, int satir) =>
         Motor.Nesneler.Single(n => n.GetComponent<Hedef>() != null && n.transform.position == new Vector3(sutun * 156 - 624, satir * 156 - 504, 0));
 
-    /// <summary>Touches above the mascot and releases: a shot straight up.</summary>
-    protected static void At(float x = 540) => K("dokun " + x + " 1400", "surukle " + x + " 1400", "birak");
+    /// <summary>Touches above the mascot and releases, a shot straight up; the first ball is out
+    /// four frames later.</summary>
+    protected static GameObject At()
+    {
+        K("dokun 540 1400", "surukle 540 1400", "birak", "kare 4");
+        return Bul("top(Clone)");
+    }
 
     protected static int Titresimler => AndroidJavaObject.cagrilar.Count(c => c.Contains(".vibrate("));
 }
