@@ -141,7 +141,6 @@ public static class Sahneler
         oyun.goMaskot.tag = "maskot";
         oyun.goMaskot.AddComponent<Collider2D>().isTrigger = true;
         oyun.goMaskot.transform.position = Oyun.atis_mevkii;
-        oyun.goIbre.transform.position = new Vector3(0, -680, 0);
         oyun.goIlkDokun.AddComponent<LineRenderer>();
         oyun.goPanelPause.AddComponent<Image>();
         foreach (GameObject go in new[] { oyun.goMasText, oyun.txScore, oyun.txBest })
