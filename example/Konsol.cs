@@ -13,6 +13,9 @@ public static class Konsol
 {
     public static void Main(string[] args)
     {
+        // LANG gives the device language (Application.systemLanguage); the screen's numbers, as the
+        // commands' numbers, are written with a point.
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         if (args.Length == 2)
             Screen.SetResolution(int.Parse(args[0]), int.Parse(args[1]), true);
         Sahneler.Kur();
@@ -78,15 +81,23 @@ public static class Konsol
         throw new ArgumentException("dugme yok: " + go.name + " " + metod);
     }
 
-    /// <summary>The active scene, then each active object with its Text or TextMesh text.</summary>
+    /// <summary>The active scene, then each active object with its text and, where they differ from
+    /// the default, its angle, scale, picture, colour and line.</summary>
     static void Goster()
     {
         Console.WriteLine("sahne: " + SceneManager.GetActiveScene().name);
         foreach (GameObject go in Motor.Nesneler.Where(n => n.activeInHierarchy).ToList())
         {
-            Transform ebeveyn = go.transform.parent;
+            Transform t = go.transform, ebeveyn = t.parent;
             string yazi = go.GetComponent<Text>()?.text ?? go.GetComponent<TextMesh>()?.text;
-            Console.WriteLine("#" + go.GetInstanceID() + " " + (ebeveyn == null ? "" : ebeveyn.name + "/") + go.name + " " + go.transform.position
+            SpriteRenderer sr = go.GetComponent<SpriteRenderer>();
+            Color? renk = sr?.color ?? go.GetComponent<Image>()?.color ?? go.GetComponent<Text>()?.color ?? go.GetComponent<TextMesh>()?.color;
+            Console.WriteLine("#" + go.GetInstanceID() + " " + (ebeveyn == null ? "" : ebeveyn.name + "/") + go.name + " " + t.position
+                + (t.eulerAngles.z == 0 ? "" : " aci " + t.eulerAngles.z.ToString("0.##"))
+                + (t.localScale == new Vector3(1, 1, 1) ? "" : " olcek " + t.localScale)
+                + (sr?.sprite == null ? "" : " resim " + sr.sprite.name) + (sr != null && sr.flipX ? " flipX" : "") + (sr != null && !sr.enabled ? " gizli" : "")
+                + (renk == null || renk == Color.white ? "" : " renk " + renk)
+                + (go.GetComponent<LineRenderer>() is LineRenderer c ? " cizgi " + c.GetPosition(0) + "-" + c.GetPosition(1) + " genislik " + c.startWidth + "/" + c.endWidth : "")
                 + (yazi == null ? "" : " \"" + yazi.Replace("\n", "\\n") + "\"") + (go.GetComponent<Camera>() is Camera k ? " " + k.rect : ""));
         }
     }

@@ -47,7 +47,12 @@ public static class Sahneler
         return betik;
     }
 
-    static void Yazi(string ad, int kelimeNo) => Nesne(ad, null, typeof(Text), typeof(DilYaz)).GetComponent<DilYaz>().kelimeNo = kelimeNo;
+    static GameObject Yazi(string ad, int kelimeNo)
+    {
+        GameObject go = Nesne(ad, null, typeof(Text), typeof(DilYaz));
+        go.GetComponent<DilYaz>().kelimeNo = kelimeNo;
+        return go;
+    }
 
     /// <summary>The 27 balls, as prefabs or, under the shop's content, as scene objects 160 apart.</summary>
     static GameObject[] Toplar(Transform icerik) => topBoyutlari.Select((boyut, i) =>
@@ -60,7 +65,7 @@ public static class Sahneler
     }).ToArray();
 
     /// <summary>What every scene has: the camera and Genel with all its fields.</summary>
-    static void Ortak(bool menuMu)
+    static Genel Ortak(bool menuMu)
     {
         Nesne("Main Camera", null, typeof(Camera), typeof(KameraAyar));
         var genel = Nesne("Genel", null, typeof(Genel)).GetComponent<Genel>();
@@ -70,11 +75,12 @@ public static class Sahneler
         else
             Doldur(genel, "txBest7", "txBest9", "txBest11", "txSave7", "txSave9", "txSave11");
         genel.goTas.AddComponent<TextMesh>();
+        return genel;
     }
 
     static void Menu()
     {
-        Ortak(true);
+        Ortak(true).goSecTop.AddComponent<Hareket>().yontem = 5;
         Nesne("AdmobReklam", null, typeof(AdmobReklam));
         Nesne("reklamYasak", null, typeof(Text), typeof(ReklamSayac));
         Nesne("Paylas", null, typeof(Paylas));
@@ -84,7 +90,7 @@ public static class Sahneler
         Yazi("txRekor", 4);
         Yazi("txKayit", 3);
         Yazi("txToplamPuan", 7);
-        Yazi("txHediye", 9);
+        Yazi("txHediye", 9).AddComponent<Hareket>().yontem = 2;
         Nesne("oynaIsareti", null, typeof(SpriteRenderer), typeof(Hareket)).GetComponent<Hareket>().yontem = 13;
     }
 
@@ -138,6 +144,7 @@ public static class Sahneler
             return kutu;
         }).ToArray();
         Doldur(oyun);
+        oyun.goIkaz.AddComponent<Hareket>().yontem = 4;
         oyun.goMaskot.tag = "maskot";
         oyun.goMaskot.AddComponent<Collider2D>().isTrigger = true;
         oyun.goMaskot.transform.position = Oyun.atis_mevkii;

@@ -1,5 +1,6 @@
 // Stand-in for the mobile ad SDK (not the SDK itself): there is no ad network. An ad loads
-// whenever the phone has a network; showing one prints it and counts it.
+// whenever the phone has a network; showing one prints it and counts it, and a banner prints when
+// it loads and shows.
 using System;
 using UnityEngine;
 
@@ -44,8 +45,17 @@ namespace GoogleMobileAds.Api
     public class BannerView
     {
         public bool yuklu { get; private set; }
-        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
-        public void LoadAd(AdRequest request) => yuklu = Application.internetReachability != NetworkReachability.NotReachable;
+        readonly string kimlik;
+        readonly AdPosition konum;
+
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position) { kimlik = adUnitId; konum = position; }
+
+        /// <summary>A loaded banner shows at once, as the SDK's does; it is printed.</summary>
+        public void LoadAd(AdRequest request)
+        {
+            yuklu = Application.internetReachability != NetworkReachability.NotReachable;
+            if (yuklu) Console.WriteLine("[Reklam] banner yuklendi, gosteriliyor (" + konum + "): " + kimlik);
+        }
         public void Destroy() => yuklu = false;
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine itself): the components that the game's scripts
-// use keep their state only; nothing is drawn, played or simulated. Also the UI types, scene
+// use keep their state only; nothing is drawn or simulated, and a sound's play is only printed. Also the UI types, scene
 // loading by build index and the phone's Java side, which records its calls and does nothing.
 using System;
 using System.Collections.Generic;
@@ -52,7 +52,13 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+
+        /// <summary>Nothing sounds: the play is printed with the source's name.</summary>
+        public void Play()
+        {
+            isPlaying = true;
+            Console.WriteLine("[Ses] " + name);
+        }
     }
 
     public class Animator : Behaviour

@@ -2,6 +2,7 @@
 // arithmetic, time, input set by the host, screen, application and PlayerPrefs kept in a file.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -146,7 +147,8 @@ namespace UnityEngine
         /// <summary>The stand-in stands for the phone build.</summary>
         public static bool isEditor => false;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        /// <summary>The machine's UI language (LANG), English when the enum doesn't name it.</summary>
+        public static SystemLanguage systemLanguage = Enum.TryParse(CultureInfo.CurrentUICulture.EnglishName.Split(' ')[0], out SystemLanguage dil) ? dil : SystemLanguage.English;
         public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "bloklar");
         public static readonly List<string> acilanAdresler = new List<string>();
         public static bool cikildiMi;

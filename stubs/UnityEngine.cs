@@ -230,7 +230,6 @@ namespace UnityEngine
         {
             SceneManagement.SceneManager.LoadScene(0);
             SahneYukle();
-            Kare();
             Odak(true);
         }
 
@@ -290,6 +289,8 @@ namespace UnityEngine
             SahneYukle();
         }
 
+        /// <summary>A scene that was asked for is built and shown after its own first frame, as a
+        /// phone shows it.</summary>
         static void SahneYukle()
         {
             var sahne = SceneManagement.SceneManager.bekleyen;
@@ -303,6 +304,7 @@ namespace UnityEngine
             sahne.Value.kurucu();
             sahneKuruluyor = false;
             foreach (MonoBehaviour b in Davranislar().ToList()) Uyandir(b);
+            BirKare(null);
         }
 
         static IEnumerable<MonoBehaviour> Davranislar() =>

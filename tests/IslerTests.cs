@@ -434,21 +434,21 @@ public class IslerTests : Oyuncu
     public void Is23_AnimasyonlarVeSimsek()
     {
         PlayerPrefs.SetInt("bbilkac", 1);
+        Tahta(3, 1, (4, 1, 501));
         Baslat();
         Transform isaret = Bul("oynaIsareti").transform;
         K("kare 49");
         Assert.Equal(0.95f, isaret.localScale.x, 3);
         Assert.Equal(0.42f, isaret.position.y, 3);
-        Hareket hareket = isaret.GetComponent<Hareket>();
-        hareket.yontem = 24;
-        K("kare 8");
-        Assert.Equal(-0.1f * 8, isaret.eulerAngles.z, 3);
-        Assert.True(((Color32)isaret.GetComponent<SpriteRenderer>().color).a < 255);
-        hareket.yontem = 5;
-        K("kare 10");
-        Assert.Equal(-0.8f + 0.6f * 10, isaret.eulerAngles.z, 3);
+        Assert.Equal(204, ((Color32)Bul("txHediye").GetComponent<Text>().color).a);
+        Assert.Equal(0.6f * 50, Bul("goSecTop").transform.eulerAngles.z, 3);
 
-        K("bas Genel OyunaBasla7", "kare 80");
+        // The warning rocks 30 steps one way, then 30 back.
+        K("bas Genel OyunaBasla7", "kare 41");
+        Transform ikaz = Bul("goIkaz").transform;
+        Assert.Equal(3f, ikaz.eulerAngles.z, 3);
+        K("kare 30");
+        Assert.Equal(0f, ikaz.eulerAngles.z, 3);
         GameObject simsek = Object.Instantiate(Bul("Oyun").GetComponent<Oyun>().prefKutular[9].GetComponent<Hedef>().goGo);
         K("kare 1");
         Assert.Equal((215f, false), (simsek.transform.localScale.x, simsek.GetComponent<SpriteRenderer>().flipX));
