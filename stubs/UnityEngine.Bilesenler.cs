@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not the engine itself): the components that the game's scripts
-// use keep their state only; nothing is drawn or simulated, and a sound's play is only printed. Also the UI types, scene
-// loading by build index and the phone's Java side, which records its calls and does nothing.
+// use keep their state only; nothing is drawn or simulated, and a sound's play is only printed.
+// Also the UI types, scene loading by build index and the phone's Java side, which records its
+// calls and does nothing.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
