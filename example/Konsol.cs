@@ -89,9 +89,11 @@ public static class Konsol
         foreach (GameObject go in Motor.Nesneler.Where(n => n.activeInHierarchy).ToList())
         {
             Transform t = go.transform, ebeveyn = t.parent;
-            string yazi = go.GetComponent<Text>()?.text ?? go.GetComponent<TextMesh>()?.text;
+            Text tx = go.GetComponent<Text>();
+            TextMesh tm = go.GetComponent<TextMesh>();
+            string yazi = tx?.text ?? tm?.text;
             SpriteRenderer sr = go.GetComponent<SpriteRenderer>();
-            Color? renk = sr?.color ?? go.GetComponent<Image>()?.color ?? go.GetComponent<Text>()?.color ?? go.GetComponent<TextMesh>()?.color;
+            Color? renk = sr?.color ?? go.GetComponent<Image>()?.color ?? tx?.color ?? tm?.color;
             Console.WriteLine("#" + go.GetInstanceID() + " " + (ebeveyn == null ? "" : ebeveyn.name + "/") + go.name + " " + t.position
                 + (t.eulerAngles.z == 0 ? "" : " aci " + t.eulerAngles.z.ToString("0.##"))
                 + (t.localScale == new Vector3(1, 1, 1) ? "" : " olcek " + t.localScale)
