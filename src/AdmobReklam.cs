@@ -77,8 +77,9 @@ public class AdmobReklam : MonoBehaviour
 
                 }
 
+                // The shown ad is left open; GecisReklam gets a new one without destroying it.
                 gecisAdmob.Show(); 
-                gecisAdmob.Destroy();
+                gecisAdmob = null;
 
                 GecisReklam(); // yeni bir reklam getir.
             }

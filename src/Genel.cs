@@ -159,7 +159,7 @@ public class Genel : MonoBehaviour {
 			DateTime dtNow = DateTime.Now;
 			// On losing focus this holds the time of day in seconds; on regaining it becomes the
 			// seconds spent away.
-			focusSnSay = (dtNow.Hour * 3600 + dtNow.Minute * 60 + dtNow.Second) - focusSnSay;
+			focusSnSay = ((dtNow.Hour * 3600 + dtNow.Minute * 60 + dtNow.Second) - focusSnSay + 86400) % 86400;
 
 			// The ad bonus of 20 balls is only granted when a rewarded ad was opened and the app
 			// was away for more than 4 seconds; the next ad is then held back for 180 seconds of

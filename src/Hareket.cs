@@ -102,7 +102,7 @@ public class Hareket : MonoBehaviour
         {
             // The object bobs between hiz*0.7 below and hiz*0.7 above its start position, so hiz
             // sets both the distance and the rate here.
-            transform.localPosition = new Vector2(ilkMevki.x, ilkMevki.y - (hiz * 0.7f) + sayHrketGecici * hiz * 1.4f);
+            transform.localPosition = new Vector2(ilkMevki.x, ilkMevki.y - (hiz * 0.7f) + sayHrketGecici * hiz * 0.7f);
         }
         //---------
         //Kare dönüp ters dön

@@ -40,8 +40,8 @@ public class Hedef : MonoBehaviour
         if (tag == "kutu0" || tag == "kutu1" || tag == "kutu2" || tag == "kutu3" || tag == "kutu4")
         {
             cRenk = GetComponent<SpriteRenderer>().color;
-            // Counted before the restore branches. A restored cell with can <= 0 is destroyed
-            // below without this count being reduced here.
+            // Counted before the restore branches; a restored cell with can <= 0 takes it back
+            // when it is destroyed below.
             Oyun.kutuSay++;
 
             // A fresh spawn rolls its value only when no clear, undo or saved-screen load is in
@@ -128,6 +128,7 @@ public class Hedef : MonoBehaviour
                 if (can <= 0)
                 {
                     // The slot decoded to zero hits, so the block has nothing to show.
+                    Oyun.kutuSay--;
                     Destroy(gameObject);
                 }
             }

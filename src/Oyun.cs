@@ -575,12 +575,12 @@ public class Oyun : MonoBehaviour {
                                     if (seviye % 4 == 2)
                                     {
                                         if (!((sutun < oyunCesit - 1 && iuret[sutun + 1] >= 0 && iuret[sutun + 1] <= 4) || (sutun > 0 && iuret[sutun - 1] >= 0 && iuret[sutun - 1] <= 4)))
-                                            Random.Range(1, 5);
+                                            iuret[sutun] = Random.Range(1, 5);
 
                                         if (sutun > 0 && iuret[sutun - 1] == 0)
                                             iuret[sutun] = Random.Range(1, 3);
 
-                                        if (sutun < oyunCesit - 2 && iuret[sutun + 1] == 0)
+                                        if (sutun < oyunCesit - 1 && iuret[sutun + 1] == 0)
                                             iuret[sutun] = Random.Range(3, 5);
                                     }
                                     break;

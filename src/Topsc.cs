@@ -42,7 +42,7 @@ public class Topsc : MonoBehaviour
 
 
             // The checks and speed limits below all read this start-of-step copy, not the velocity
-            // just assigned.
+            // just assigned; only the y boost keeps an x just boosted.
             Vector2 topHizVec = rRigidbody.velocity; //topun vektörü
 
 
@@ -58,7 +58,7 @@ public class Topsc : MonoBehaviour
                 if (Mathf.Abs(topHizVec.x) <= 15)
                     rRigidbody.velocity = new Vector2((topHizVec.x + 1) * 2, topHizVec.y);
                 if (Mathf.Abs(topHizVec.y) <= 15)
-                    rRigidbody.velocity = new Vector2(topHizVec.x, (topHizVec.y + 1) * 2);
+                    rRigidbody.velocity = new Vector2(rRigidbody.velocity.x, (topHizVec.y + 1) * 2);
             }
 
 

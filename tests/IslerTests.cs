@@ -439,9 +439,11 @@ public class IslerTests : Oyuncu
         Transform isaret = Bul("oynaIsareti").transform;
         K("kare 49");
         Assert.Equal(0.95f, isaret.localScale.x, 3);
-        Assert.Equal(0.42f, isaret.position.y, 3);
         Assert.Equal(204, ((Color32)Bul("txHediye").GetComponent<Text>().color).a);
         Assert.Equal(0.6f * 50, Bul("goSecTop").transform.eulerAngles.z, 3);
+        // The bob peaks 0.7 * hiz above its start.
+        K("kare 50");
+        Assert.Equal(0.42f, isaret.position.y, 3);
 
         // The warning rocks 30 steps one way, then 30 back.
         K("bas Genel OyunaBasla7", "kare 41");
