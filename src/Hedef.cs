@@ -68,7 +68,7 @@ public class Hedef : MonoBehaviour
                     {
                         // Range(int,int) excludes its upper end, so can falls between 1.5 and 2
                         // times the level, minus one. For example, level 45 gives 67 to 89.
-                        can = (int)(Oyun.seviye + Random.Range(Oyun.seviye / 2, Oyun.seviye));
+                        can = Oyun.seviye + Random.Range(Oyun.seviye / 2, Oyun.seviye);
                         buyukKutuOlustuMu = true;
                         Oyun.buyukKutuMu = true;
                     }
@@ -509,7 +509,7 @@ public class Hedef : MonoBehaviour
         //Temas topbonus
         if (tag == "topbonus" && (col.collider.tag == "toptag"))
         {
-            GameObject newObject = Instantiate(goGo) as GameObject;
+            GameObject newObject = Instantiate(goGo);
             if (Genel.sesAcikMi)
             {
                 Genel.sesTop.Play();
@@ -520,8 +520,8 @@ public class Hedef : MonoBehaviour
             }
             newObject.transform.position = tTransform.position;
             newObject.GetComponent<SpriteRenderer>().sprite = Genel.pTopSekil.GetComponent<SpriteRenderer>().sprite;
-            newObject.transform.localScale = new Vector3(7 * Genel.pTopSekil.transform.localScale.x / (float)Oyun.oyunCesit * 2
-                                        , 7 * Genel.pTopSekil.transform.localScale.y / (float)Oyun.oyunCesit * 2
+            newObject.transform.localScale = new Vector3(7 * Genel.pTopSekil.transform.localScale.x / Oyun.oyunCesit * 2
+                                        , 7 * Genel.pTopSekil.transform.localScale.y / Oyun.oyunCesit * 2
                                                     , Genel.pTopSekil.transform.localScale.z);
             // The new ball leaves along the reverse of the striking ball's velocity.
             newObject.GetComponent<Rigidbody2D>().velocity = -col.collider.GetComponent<Rigidbody2D>().velocity;
@@ -604,7 +604,7 @@ public class Hedef : MonoBehaviour
                     bekleSay = 5;
                 }
                 ///------
-                GameObject newObject = Instantiate(goGo) as GameObject;
+                GameObject newObject = Instantiate(goGo);
                 newObject.transform.position = tTransform.position;
                 if (tag == "dikeybonus")
                 {
@@ -665,7 +665,7 @@ public class Hedef : MonoBehaviour
                 ///----------
                 if (Oyun.hareketli_klonTopSay < Oyun.top_sayisi)
                 {
-                    GameObject newObject = Instantiate(goGo) as GameObject;
+                    GameObject newObject = Instantiate(goGo);
                     newObject.transform.position = col.transform.position;
                     newObject.transform.localScale = col.transform.localScale;
                     newObject.GetComponent<SpriteRenderer>().sprite = Genel.pTopSekil.GetComponent<SpriteRenderer>().sprite;

@@ -5,7 +5,7 @@ public class KameraAyar : MonoBehaviour {
     void Start () {
         float targetaspect = 0.5625f;
 
-        float windowaspect = (float)Screen.width / (float)Screen.height;
+        float windowaspect = (float)Screen.width / Screen.height;
 
         // Ratio of the screen aspect to the 9:16 target. Below 1 the screen is narrower, so
         // letterbox bars go top and bottom. Otherwise pillarbox bars go at the sides.

@@ -830,7 +830,7 @@ public class Oyun : MonoBehaviour {
 
     public void TopOlustur(Vector2 yon)
     {
-        goTop = (GameObject)Instantiate(pTop);
+        goTop = Instantiate(pTop);
 
         if (Genel.pTopSekil == null)
         {
