@@ -437,14 +437,11 @@ public class Oyun : MonoBehaviour {
                 txBest.GetComponent<TextMesh>().text = Genel.Diller[Genel.secDil][4] + " " + (oyunCesit == 11 ? Genel.rekor11.ToString() : ( oyunCesit == 9 ? Genel.rekor9.ToString() : Genel.rekor7.ToString()));
             }
 
-            float i = saykil % 0.6f < 0.3f ? saykil % 0.6f : 0.6f - (saykil % 0.6f);
-
             if (Time.timeScale == 1 && (hareketli_topSay > 0 || hareketli_klonTopSay > 0))          
                 goHizBtn.SetActive(true);            
             else
                 goHizBtn.SetActive(false);
 
-            i = saykil % 1.2f < 0.6f ? saykil % 1.2f : 1.2f - (saykil % 1.2f);
             if (atisAniMi)
             {
                 goHat.SetActive(false);

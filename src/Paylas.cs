@@ -29,7 +29,6 @@ public class Paylas : MonoBehaviour
             AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
             AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
             intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
-            var uriClass = new AndroidJavaClass("android.net.Uri");
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), "Brick Breaker - LanvaTec \n https://play.google.com/store/apps/details?id=com.lanvatec.brickbreaker");
             intentObject.Call<AndroidJavaObject>("setType", "text/plain");
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
