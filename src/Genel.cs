@@ -292,7 +292,7 @@ public class Genel : MonoBehaviour {
 					goMkare.SetActive(false);
 				// Without millions the K box is centred; with them it is shifted right to make
 				// room for the M box.
-				goKkare.transform.localPosition = new Vector2(0f, 0f);
+				goKkare.transform.localPosition = Vector2.zero;
 			}
 			else//Miyon Var
 			{

@@ -29,7 +29,7 @@ public class Oyun : MonoBehaviour {
 
     public static float uret_sayac = 0, kutuKare = 156;
     public static Vector2 atis_mevkii = new Vector2(0, -510);
-    private Vector2 ilkDokunMev = new Vector2(0, 0);
+    private Vector2 ilkDokunMev = Vector2.zero;
     private bool yeniOyunMu = false, oyunDokunmaMi;
     private float olcek = 1;
     public static float saykil = 0;
@@ -133,7 +133,7 @@ public class Oyun : MonoBehaviour {
 
                             olcek = Mathf.Sqrt(Mathf.Pow(fXyon, 2) + Mathf.Pow(fYyon, 2)) / 250;
 
-                            fAci = (57.29578f) * Mathf.Acos((Mathf.Pow(-fXyon, 2)) / (-fXyon * Mathf.Sqrt(Mathf.Pow(-fXyon, 2) + Mathf.Pow(fYyon, 2)))) - 90;
+                            fAci = Mathf.Rad2Deg * Mathf.Acos((Mathf.Pow(-fXyon, 2)) / (-fXyon * Mathf.Sqrt(Mathf.Pow(-fXyon, 2) + Mathf.Pow(fYyon, 2)))) - 90;
 
                             goHat.SetActive(true);
                             goHat.transform.localEulerAngles = new Vector3(0, 0, fAci);
@@ -353,8 +353,8 @@ public class Oyun : MonoBehaviour {
                 goMaskot.transform.localPosition = atis_mevkii;
                 goMasText.GetComponent<TextMesh>().text = top_sayisi.ToString();
                 goMasText.GetComponent<TextMesh>().fontSize = 56;
-                goMasGozSol.transform.localEulerAngles = new Vector3(0, 0, 0);
-                goMasGozSag.transform.localEulerAngles = new Vector3(0, 0, 0);
+                goMasGozSol.transform.localEulerAngles = Vector3.zero;
+                goMasGozSag.transform.localEulerAngles = Vector3.zero;
                 goMasGozSol.SetActive(false);
                 goMasGozSag.SetActive(false);
                 Genel.ekranK_gecici[0, 0] = seviye;

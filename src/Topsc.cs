@@ -13,7 +13,7 @@ public class Topsc : MonoBehaviour
     Rigidbody2D rRigidbody;
     Transform tTransform;
 
-    Vector3 sonmevki = new Vector3(0, 0, 0);
+    Vector3 sonmevki = Vector3.zero;
     Vector2 pauseSonHiz = Vector2.zero;
 
 
