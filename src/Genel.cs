@@ -515,12 +515,12 @@ public class Genel : MonoBehaviour {
 	}
 	/***************************************************************************/
 	public static void KayitAc(bool ekrandaAcMi){
-		int ii;
+		int kontrolDegeri;
 		//Toplar
-		ii = PlayerPrefs.GetInt("bblmtss", -1);
+		kontrolDegeri = PlayerPrefs.GetInt("bblmtss", -1);
 		tas_sayisi = PlayerPrefs.GetInt("bblmtas", -1);
 		// Both keys missing is read as a fresh install, which gets 100 balls.
-		if (ii == -1 && tas_sayisi == -1)
+		if (kontrolDegeri == -1 && tas_sayisi == -1)
 		{//Oyun Yeni Kuruldu Hediye 100 Ekle
 			tas_sayisi = 100;
 		}
@@ -528,39 +528,39 @@ public class Genel : MonoBehaviour {
 		{
 			// Reverses the check value: 4166/2 = 2083, minus 1983 = 100, halved = 50. A mismatch
 			// drops the ball count to 0.
-			if (tas_sayisi != (ii / 2 - 1983) / 2)//Kayıt varsa ve kayıt hatalıysa
+			if (tas_sayisi != (kontrolDegeri / 2 - 1983) / 2)//Kayıt varsa ve kayıt hatalıysa
 				tas_sayisi = 0;
 		}
 		rekor7 = PlayerPrefs.GetInt("bblm7rr", 0);
-		ii = PlayerPrefs.GetInt("bblm7rs", 0);
+		kontrolDegeri = PlayerPrefs.GetInt("bblm7rs", 0);
 		// Records and total score are only checked when both stored values are positive, so a
 		// missing check key leaves the value as read.
-		if (ii > 0 && rekor7 > 0)
+		if (kontrolDegeri > 0 && rekor7 > 0)
 		{
-			if (rekor7 != (ii / 2 - 1983) / 2)
+			if (rekor7 != (kontrolDegeri / 2 - 1983) / 2)
 				rekor7 = 0;
 		}
 		rekor9 = PlayerPrefs.GetInt("bblm9rr", 0);
-		ii = PlayerPrefs.GetInt("bblm9rs", 0);
-		if (ii > 0 && rekor9 > 0)
+		kontrolDegeri = PlayerPrefs.GetInt("bblm9rs", 0);
+		if (kontrolDegeri > 0 && rekor9 > 0)
 		{
-			if (rekor9 != (ii / 2 - 1983) / 2)
+			if (rekor9 != (kontrolDegeri / 2 - 1983) / 2)
 				rekor9 = 0;
 		}
 		rekor11 = PlayerPrefs.GetInt("bblm11rr", 0);
-		ii = PlayerPrefs.GetInt("bblm11rs", 0);
-		if (ii > 0 && rekor11 > 0)
+		kontrolDegeri = PlayerPrefs.GetInt("bblm11rs", 0);
+		if (kontrolDegeri > 0 && rekor11 > 0)
 		{
-			if (rekor11 != (ii / 2 - 1983) / 2)
+			if (rekor11 != (kontrolDegeri / 2 - 1983) / 2)
 				rekor11 = 0;
 		}
 
 		//Toplam Puan
-		ii = PlayerPrefs.GetInt("bblmtps", 0);
+		kontrolDegeri = PlayerPrefs.GetInt("bblmtps", 0);
 		toplam_puan = PlayerPrefs.GetInt("bblmtpn", 0);
-		if (ii > 0 && toplam_puan > 0)
+		if (kontrolDegeri > 0 && toplam_puan > 0)
 		{
-			if (toplam_puan != (ii / 2 - 1983) / 2)
+			if (toplam_puan != (kontrolDegeri / 2 - 1983) / 2)
 				toplam_puan = 0;
 		}
 

@@ -483,18 +483,18 @@ public class Oyun : MonoBehaviour {
                 {
                     iuret = new int[] { -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
                     
-                    int ic_i2 = 0;
+                    int secilenSutunSay = 0;
 
                     if(seviye >= 6 && ((seviye%6) == 1) && oncekiBonusSutunu > 0)
                         iuret[oncekiBonusSutunu - 1] = -2;
 
-                    while (ic_i2 < oyunCesit)
+                    while (secilenSutunSay < oyunCesit)
                     {
                         int sutun = Random.Range(0, oyunCesit);
                         if (iuret[sutun] == -1)
                         {
 
-                            switch (ic_i2)
+                            switch (secilenSutunSay)
                             {
                                 case 0:
                                     if (!((seviye % 5 == 0 || seviye % 5 == 2) && top_sayisi >= (Genel.secTop == 25? seviye * (1.1) : seviye)))
@@ -608,7 +608,7 @@ public class Oyun : MonoBehaviour {
                                         iuret[sutun] = 0;
                                     break;
                             }                            
-                            ic_i2++;
+                            secilenSutunSay++;
                         }
                     }
 

@@ -32,14 +32,14 @@ public class ReklamSayac : MonoBehaviour {
         {
 
             // This is the seconds left, truncated. For example, 125 is shown as "2:05".
-            int siu = (int)(Genel.reklamTimeSay - Time.time);
+            int kalanSaniye = (int)(Genel.reklamTimeSay - Time.time);
 
-            if (siu >= 0)
+            if (kalanSaniye >= 0)
             {
                 if (gameObject.name == "reklamYasak")
                 {
                     this.gameObject.transform.localScale = ilkSkala;
-                    this.gameObject.GetComponent<Text>().text = siu / 60 + ((siu % 60) < 10 ? ":0" : ":") + siu % 60;
+                    this.gameObject.GetComponent<Text>().text = kalanSaniye / 60 + ((kalanSaniye % 60) < 10 ? ":0" : ":") + kalanSaniye % 60;
                 }
 
                 else
