@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GoogleMobileAds.Api;
-using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 
 public class DilSec : MonoBehaviour

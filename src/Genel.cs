@@ -233,7 +233,7 @@ public class Genel : MonoBehaviour {
 			}
 			else if (SceneManager.GetActiveScene().name == "toplar") {
 				Dugme();
-				UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+				SceneManager.LoadScene(0);
 			}
 		}
 
@@ -361,7 +361,7 @@ public class Genel : MonoBehaviour {
 			ilkAcilisMiSay = 2;
 			SceneManager.LoadScene(3);
 		} else
-			UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+			SceneManager.LoadScene(1);
 	}
 	/***************************************************************************/
 	public void OyunaBasla9(){
@@ -373,7 +373,7 @@ public class Genel : MonoBehaviour {
 			ilkAcilisMiSay = 2;
 			SceneManager.LoadScene(3);
 		} else
-			UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+			SceneManager.LoadScene(1);
 	}
 	/***************************************************************************/
 	public void OyunaBasla11(){
@@ -385,7 +385,7 @@ public class Genel : MonoBehaviour {
 			ilkAcilisMiSay = 2;
 			SceneManager.LoadScene(3);
 		} else
-			UnityEngine.SceneManagement.SceneManager.LoadScene(1);
+			SceneManager.LoadScene(1);
 	}
 	/***************************************************************************/
 	public void ReklamButon()
@@ -402,7 +402,7 @@ public class Genel : MonoBehaviour {
 	public void DilBtn()
 	{
 		dillerMi = true;
-		UnityEngine.SceneManagement.SceneManager.LoadScene(3);
+		SceneManager.LoadScene(3);
 	}
 	/***************************************************************************/
 	public void SesButonu() {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine.UI;
 
 /// <summary>
 /// Shares the store link through Android's share chooser. The paylasiliyorMu flag allows only one
