@@ -161,7 +161,7 @@ public class Genel : MonoBehaviour {
 			// seconds spent away.
 			focusSnSay = ((dtNow.Hour * 3600 + dtNow.Minute * 60 + dtNow.Second) - focusSnSay + 86400) % 86400;
 
-			// The ad bonus of 20 balls is only granted when a rewarded ad was opened and the app
+			// The ad bonus of 20 stones is only granted when a rewarded ad was opened and the app
 			// was away for more than 4 seconds; the next ad is then held back for 180 seconds of
 			// Time.time.
 			if (odulReklamMi && focusSnSay > 4)
@@ -519,7 +519,7 @@ public class Genel : MonoBehaviour {
 		//Toplar
 		kontrolDegeri = PlayerPrefs.GetInt("bblmtss", -1);
 		tas_sayisi = PlayerPrefs.GetInt("bblmtas", -1);
-		// Both keys missing is read as a fresh install, which gets 100 balls.
+		// Both keys missing is read as a fresh install, which gets 100 stones.
 		if (kontrolDegeri == -1 && tas_sayisi == -1)
 		{//Oyun Yeni Kuruldu Hediye 100 Ekle
 			tas_sayisi = 100;
@@ -527,7 +527,7 @@ public class Genel : MonoBehaviour {
 		else
 		{
 			// Reverses the check value: 4166/2 = 2083, minus 1983 = 100, halved = 50. A mismatch
-			// drops the ball count to 0.
+			// drops the stone count to 0.
 			if (tas_sayisi != (kontrolDegeri / 2 - 1983) / 2)//Kayıt varsa ve kayıt hatalıysa
 				tas_sayisi = 0;
 		}
@@ -620,7 +620,7 @@ public class Genel : MonoBehaviour {
 			}
 		}
 
-		// One-shot flag: takes 10 balls, never below 0, saves, then clears the flag so it applies
+		// One-shot flag: takes 10 stones, never below 0, saves, then clears the flag so it applies
 		// once.
 		if (PlayerPrefs.GetInt("bblmxx") == 1)
 		{

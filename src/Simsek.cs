@@ -6,7 +6,6 @@ public class Simsek : MonoBehaviour {
 
 
 
-	// Update is called once per frame
 	void FixedUpdate () {
         // The effect lives three physics steps. It widens by 15 each step, is mirrored from the
         // second step, and is destroyed on the third.

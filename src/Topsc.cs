@@ -27,7 +27,6 @@ public class Topsc : MonoBehaviour
 
     }
 
-    // Update is called once per frame
     void FixedUpdate()
     {
         if (Oyun.oyun_durumu == 1) //pause değilse
@@ -136,7 +135,7 @@ public class Topsc : MonoBehaviour
             if (Oyun.hareketli_topSay == 0 && Oyun.hareketli_klonTopSay == 0 && Oyun.uret_sayac == 0 && Oyun.ekranSilSayac == 0) //sayaçlar sıfır ise yani tüm tolar yok olduysa		  
             {
                 // Needs at least (oyunCesit-1)*2 bricks cleared since the shot. For example,
-                // oyunCesit 3 needs 4, and oyunCesit 1 rewards any shot.
+                // the 7x7 board (oyunCesit 7) needs 12.
                 if (Oyun.atisOncKutuSay - Oyun.kutuSay >= (Oyun.oyunCesit - 1) * 2) //eğer atıştan sonra yok olan tuğlalar oyun çeşidine bakılarak atıştan +-2 kadar sayı kadar değilse yani oyun çesidine bakılarak 3 tuğla gidecekse 4,5 veya 6 olabilir hepsi gitmemiş sayılmalı
                 {
                     Time.timeScale = 1; //Hız oyun çesidine göre bozulmuş olabilir ödül ekranına geçmeden önce üstüne basılmaması için 1 yapılacak.
