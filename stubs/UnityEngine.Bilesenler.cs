@@ -4,7 +4,6 @@
 // calls and does nothing.
 using System;
 using System.Collections.Generic;
-using UnityEngine.Events;
 
 namespace UnityEngine
 {
@@ -119,11 +118,6 @@ namespace UnityEngine
     }
 }
 
-namespace UnityEngine.Events
-{
-    public delegate void UnityAction();
-}
-
 namespace UnityEngine.UI
 {
     public class Text : Behaviour
@@ -151,8 +145,8 @@ namespace UnityEngine.SceneManagement
     /// builder for each build index.</summary>
     public static class SceneManager
     {
-        internal static readonly Dictionary<int, (string ad, UnityAction kurucu)> sahneler = new Dictionary<int, (string, UnityAction)>();
-        internal static (string ad, UnityAction kurucu)? bekleyen;
+        internal static readonly Dictionary<int, (string ad, Action kurucu)> sahneler = new Dictionary<int, (string, Action)>();
+        internal static (string ad, Action kurucu)? bekleyen;
         internal static string aktif;
 
         public static Scene GetActiveScene() => new Scene { name = aktif };

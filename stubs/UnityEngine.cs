@@ -208,7 +208,7 @@ namespace UnityEngine
             PlayerPrefs.Unut();
         }
 
-        public static void SahneEkle(int index, string ad, Events.UnityAction kurucu) => SceneManagement.SceneManager.sahneler[index] = (ad, kurucu);
+        public static void SahneEkle(int index, string ad, Action kurucu) => SceneManagement.SceneManager.sahneler[index] = (ad, kurucu);
 
         /// <summary>A prefab: an object outside the scene that only Instantiate copies.</summary>
         public static GameObject Prefab(string ad)
